@@ -1,0 +1,17 @@
+using Contract;
+namespace ProjectA
+{
+    public class Honeywell : ITransform
+    {
+        /// <summary>
+        /// Ignores name; always forwards the same fixed message to ProjectXYZ.
+        /// </summary>
+        public string process(string name)
+        {
+            ProjectXYZ.ProjectXYZ transformer = new ProjectXYZ.ProjectXYZ();
+           
+            return transformer.process("Project A calling");
+            
+        }
+    }
+}

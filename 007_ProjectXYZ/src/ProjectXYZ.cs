@@ -1,0 +1,19 @@
+namespace ProjectXYZ
+{
+    public class ProjectXYZ
+    {
+        public string process(string name)
+        {
+            // Always returns "This is for Project B4"; name is ignored.
+            string oneString = "This is for Project B" + Result();
+            return oneString;
+        }
+
+        public string Result()
+        {
+            int a=1;
+            
+            return (a + 3).ToString();
+        }
+    }
+}
