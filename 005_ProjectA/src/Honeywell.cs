@@ -1,6 +1,7 @@
 using Contract;
 namespace ProjectA
 {
+    [System.ComponentModel.Composition.Export(typeof(ITransform))]
     public class Honeywell : ITransform
     {
         /// <summary>

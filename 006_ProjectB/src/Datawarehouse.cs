@@ -3,6 +3,7 @@ using ProjectXYZ;
 
 namespace ProjectB
 {
+    [System.ComponentModel.Composition.Export(typeof(ITransform))]
     public class Datawarehouse:ITransform
     {
         public string process(string name)
