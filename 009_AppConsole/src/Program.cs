@@ -35,15 +35,19 @@ namespace AppConsole
             IEnumerable<ITransform> transforms = null;
             try
             {
-                var catalog = new AggregateCatalog();
-                catalog.Catalogs.Add(new DirectoryCatalog(extensionPath));
+                using (var catalog = new AggregateCatalog())
+                {
+                    catalog.Catalogs.Add(new DirectoryCatalog(extensionPath));
 
-                var container = new CompositionContainer(catalog);
-                // Composes the catalog object itself as a part.
-                container.ComposeParts(catalog);
+                    using (var container = new CompositionContainer(catalog))
+                    {
+                        // Composes the catalog object itself as a part.
+                        container.ComposeParts(catalog);
 
-                transforms = container.GetExportedValues<ITransform>();
-                return transforms.FirstOrDefault();
+                        transforms = container.GetExportedValues<ITransform>();
+                        return transforms.FirstOrDefault();
+                    }
+                }
             }
             catch (Exception ex)
             {
