@@ -17,7 +17,7 @@ namespace MoreCommands
         [CommandMetadata(ItemType = "Form", Name = "&Run", Language = "C#", Category = "&Debug")]
         public static void Run(HostSurface hostSurface)
         {
-            ((hostSurface.Loader as Loader.CodeDomHostLoader)).Run();
+            (hostSurface.Loader as Loader.CodeDomHostLoader).Run();
         }
 
         [CommandMetadata(ItemType = "Form", Name = "&SelectAll", Language = "C#", Category="&Edit")]

@@ -19,7 +19,7 @@ namespace MoreDesigners {
             // has loaded a root Form.
             BeginLoad(loader);
             ((Control)View).BackColor = System.Drawing.Color.White;
-            this.Loader = (BasicDesignerLoader)loader;
+            this.Loader = loader;
         }
 
         public override string GetCode() {

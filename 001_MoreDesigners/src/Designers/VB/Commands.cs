@@ -15,9 +15,8 @@ namespace Designers.VB {
                          Name = "&Cut")]
         [Export(typeof(Action<HostSurface>))]
         public static void Cut(HostSurface hostSurface) {
-            // The surface is cast to DesignSurface because GetService is reached through that
-            // base; if no menu command service is registered, Cut does nothing.
-            var service = ((DesignSurface)hostSurface).GetService(typeof(IMenuCommandService)) as IMenuCommandService;
+            // If no menu command service is registered, Cut does nothing.
+            var service = hostSurface.GetService(typeof(IMenuCommandService)) as IMenuCommandService;
             if (service != null) {
                 service.GlobalInvoke(StandardCommands.Cut);
             }
@@ -31,7 +30,7 @@ namespace Designers.VB {
         public static void Copy(HostSurface hostSurface) {
             // Copy acts on the current designer selection through the same service and is skipped
             // when that service is missing.
-            var service = ((DesignSurface)hostSurface).GetService(typeof(IMenuCommandService)) as IMenuCommandService;
+            var service = hostSurface.GetService(typeof(IMenuCommandService)) as IMenuCommandService;
             if (service != null) {
                 service.GlobalInvoke(StandardCommands.Copy);
             }
@@ -45,7 +44,7 @@ namespace Designers.VB {
         public static void Paste(HostSurface hostSurface) {
             // Paste goes through GlobalInvoke so the designer's own paste handler runs; with no
             // service, nothing happens.
-            var service = ((DesignSurface)hostSurface).GetService(typeof(IMenuCommandService)) as IMenuCommandService;
+            var service = hostSurface.GetService(typeof(IMenuCommandService)) as IMenuCommandService;
             if (service != null) {
                 service.GlobalInvoke(StandardCommands.Paste);
             }
