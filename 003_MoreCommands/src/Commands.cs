@@ -13,7 +13,7 @@ namespace MoreCommands
         /// (Category), item text and the form type and language it applies to, with &amp; marking
         /// the access key.
         /// </summary>
-        [System.ComponentModel.Composition.Export(typeof(System.Action<HostSurface>))]
+        [Export(typeof(Action<HostSurface>))]
         [CommandMetadata(ItemType = "Form", Name = "&Run", Language = "C#", Category = "&Debug")]
         public static void Run(HostSurface hostSurface)
         {
@@ -21,7 +21,7 @@ namespace MoreCommands
         }
 
         [CommandMetadata(ItemType = "Form", Name = "&SelectAll", Language = "C#", Category="&Edit")]
-        [System.ComponentModel.Composition.Export(typeof(System.Action<HostSurface>))]
+        [Export(typeof(Action<HostSurface>))]
         public static void SelectAll(HostSurface hostSurface)
         {
             // SelectAll goes through the surface's menu command service, so the designer performs

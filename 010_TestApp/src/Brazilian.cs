@@ -6,7 +6,7 @@ namespace TestApp
     /// Exported as Coffee with Origin metadata, read through ICoffeeMetadata by Cafe.
     /// </summary>
     [Export(typeof(Coffee))]
-    [global::System.ComponentModel.Composition.ExportMetadata("Origin", "Brazil")]
+    [ExportMetadata("Origin", "Brazil")]
     public class Brazilian : Coffee
     {
     }

@@ -7,7 +7,7 @@ namespace TestApp
     /// ICoffeeMetadata.
     /// </summary>
     [Export(typeof(Coffee))]
-    [global::System.ComponentModel.Composition.ExportMetadata("Origin", "Sumatra")]
+    [ExportMetadata("Origin", "Sumatra")]
     public class Sumatran : Coffee
     {
     }
