@@ -9,10 +9,7 @@ namespace ProjectA
         /// </summary>
         public string process(string name)
         {
-            ProjectXYZ.ProjectXYZ transformer = new ProjectXYZ.ProjectXYZ();
-           
-            return transformer.process("Project A calling");
-            
+            return new ProjectXYZ.ProjectXYZ().process("Project A calling");
         }
     }
 }

@@ -5,8 +5,7 @@ namespace ProjectXYZ
         public string process(string name)
         {
             // Always returns "This is for Project B4"; name is ignored.
-            string oneString = "This is for Project B" + Result();
-            return oneString;
+            return "This is for Project B" + Result();
         }
 
         public string Result()
