@@ -16,11 +16,11 @@ namespace ToolboxControls
         /// </summary>
         [ToolboxItemMetadata(Category = Winforms)]
         [Export]
-        private static Type t1 = typeof(BindingSource);
+        private static Type bindingSourceType = typeof(BindingSource);
 
         [ToolboxItemMetadata(Category = Winforms)]
         [Export]
-        private static Type t2 = typeof(BindingNavigator);
+        private static Type bindingNavigatorType = typeof(BindingNavigator);
 
         /// <summary>
         /// FlowLayoutPanel goes under a custom-controls category, so the toolbox groups it apart
@@ -28,6 +28,6 @@ namespace ToolboxControls
         /// </summary>
         [Export]
         [ToolboxItemMetadata(Category = "My Custom Controls")]
-        private static Type t3 = typeof(FlowLayoutPanel);
+        private static Type flowLayoutPanelType = typeof(FlowLayoutPanel);
     }
 }

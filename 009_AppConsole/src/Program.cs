@@ -17,10 +17,10 @@ namespace AppConsole
 
         public void Run()
         {
-            List<string> AssemblyPath = new List<string>();
-            AssemblyPath.Add(@"E:\MEF\MEFForProjectA\ProjectA\bin\Debug");
-            AssemblyPath.Add(@"E:\MEF\MEFForProjectB\ProjectB\bin\Debug");
-            foreach (string path in AssemblyPath)
+            List<string> assemblyPaths = new List<string>();
+            assemblyPaths.Add(@"E:\MEF\MEFForProjectA\ProjectA\bin\Debug");
+            assemblyPaths.Add(@"E:\MEF\MEFForProjectB\ProjectB\bin\Debug");
+            foreach (string path in assemblyPaths)
             {
                 ITransform transform = GetExtension(path);
                 // A folder without an ITransform export yields null and is skipped silently.

@@ -14,11 +14,11 @@ namespace TestApp
         /// One shared generator, so every instance draws from the same sequence rather than from
         /// separately seeded ones.
         /// </summary>
-        private static Random r = new Random();
+        private static Random random = new Random();
         /// <summary>
         /// Drawn once per instance, so ToString and Dispose report the same number.
         /// </summary>
-        private int num = r.Next();
+        private int num = random.Next();
 
         #endregion
 
